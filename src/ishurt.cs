@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+
+
+
+[System.Serializable]
+public class ishurt : MonoBehaviour {
+public Image image;
+
+
+public virtual void  Start (){
+image =  (Image)this.gameObject.GetComponent(typeof (Image));
+float a = 0;
+image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+
+
+}
+
+public virtual void  Update (){
+bool ab = true;
+
+if(Dplayctrl.ishurt == ab){
+
+// While hurt, the overlay is held at half alpha.
+float a = 0.5f;
+image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+
+
+
+}
+if(Dplayctrl.ishurt == false){
+
+// After the hurt state ends it fades out at 0.2 per second, from 0.5 to 0 in about 2.5 s.
+float a = image.color.a - 0.2f * Time.deltaTime;
+image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+
+
+
+}
+
+
+
+
+}
+}

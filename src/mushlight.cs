@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class mushlight : MonoBehaviour
+{
+    Light f;
+    public float growspeed = 0.3f;
+    bool isweak;
+    public float intensitymax = 1;
+    public float intensitymin;
+
+    void Start()
+    {
+        f = GetComponentInChildren(typeof(Light)) as Light;
+        // Overwrites the inspector's growspeed with a random value between intensitymin and
+        // intensitymax.
+        growspeed = Random.Range(intensitymin, intensitymax);
+    }
+
+    void Update()
+    {
+        if (!isweak) f.intensity += growspeed * Time.deltaTime;
+        // Flips direction at each bound, so intensity swings back and forth between intensitymin
+        // and intensitymax.
+        if (f.intensity >= intensitymax) isweak = true;
+        if (f.intensity <= intensitymin) isweak = false;
+
+        if (isweak == true) f.intensity -= growspeed * Time.deltaTime;
+    }
+}
