@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's health, and the HUD row of item icons that the item scripts share.
+/// </summary>
+public class HP : MonoBehaviour {
+
+	static public float HPf = 10000;
+	static public bool superseed;
+	static public int eatother;
+	static public int otherunabled;
+	public float startHP = 10000;
+	// Statics outlive a scene load, so a restart gives the player its health back and an empty icon row.
+	void Start () {
+		HPf = startHP;
+		superseed = false;
+		eatother = 0;
+		otherunabled = 0;
+	}
+}
