@@ -157,9 +157,8 @@ public class skill : MonoBehaviour{
 			}
 		if(skillQhaveused == true)
 		{
-		// skillQCD is a rate: 1 refills in one second. W and E divide by their value, so 8 means
-		// eight seconds.
-		QfillAmount += (skillQCD*Time.deltaTime);
+		// Each CD is the cooldown in seconds: 1 refills Q in one second, 8 refills W in eight.
+		QfillAmount += ((1/skillQCD)*Time.deltaTime);
 		}
 		
 		if(skillWhaveused == true)
