@@ -12,12 +12,7 @@ public static class Program
     {
         Scenes.Register();
         Engine.Load(0);
-        Engine.Frames(60);
-        Say("main menu");
-        Click("menu", "StartButton");
-        Engine.RunUntil(() => Application.loadedLevel == 1);
-        Engine.Frames(60);
-        Say("level select: " + Card());
+        ToLevelSelect();
         Click("select", "lv1start");
         Engine.RunUntil(() => Application.loadedLevel == 2);
         Engine.Frame();
@@ -49,17 +44,25 @@ public static class Program
 
         Click("hud", "mainmenu");
         Engine.RunUntil(() => Application.loadedLevel == 0);
+        ToLevelSelect();
+        Click("select", "back");
+        Engine.RunUntil(() => Application.loadedLevel == 0);
+        Engine.Frames(60);
+        Click("menu", "QuitButton");
+        Say(Engine.quit ? "quit" : "still running");
+    }
+
+    /// <summary>
+    /// From the main menu as it loads: its fade-in, Start, and the level select once it has faded in.
+    /// </summary>
+    static void ToLevelSelect()
+    {
         Engine.Frames(60);
         Say("main menu");
         Click("menu", "StartButton");
         Engine.RunUntil(() => Application.loadedLevel == 1);
         Engine.Frames(60);
         Say("level select: " + Card());
-        Click("select", "back");
-        Engine.RunUntil(() => Application.loadedLevel == 0);
-        Engine.Frames(60);
-        Click("menu", "QuitButton");
-        Say(Engine.quit ? "quit" : "still running");
     }
 
     static void Say(string step) => Console.WriteLine("== " + step);

@@ -20,13 +20,22 @@ public class PlayerTests
         ctrl.V = 0;
         Engine.Frame();
         Assert.False(ctrl.anim.GetBool("walk"));
-
-        ctrl.dojump = true;
+        Engine.SetAxis("Horizontal", 1);
         Engine.Frame();
+        Assert.True(ctrl.anim.GetBool("walk"));
+        Engine.SetAxis("Horizontal", 0);
+
+        Engine.Hold("Jump", true);
+        Engine.Frame();
+        Engine.Hold("Jump", false);
         Assert.True(ctrl.anim.GetBool("jump"));
         Assert.True(player.transform.position.y > 0);
         Play.Seconds(1);
         Assert.Equal(0, player.transform.position.y);
+        ctrl.dojump = true;
+        Engine.Frame();
+        Assert.True(player.transform.position.y > 0);
+        Play.Seconds(1);
 
         var model = ctrl.GetComponentInChildren<Renderer>().material;
         Dplayctrl.ishurt = true;

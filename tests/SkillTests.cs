@@ -10,12 +10,12 @@ public class SkillTests
         var skills = GameObject.Find("player").GetComponent<skill>();
         Engine.Press("q");
         Engine.Frame();
-        Assert.Equal(1, Play.Count<Q1>());
-        Assert.Equal(1, Play.Count<Quse>());
+        Assert.Equal(1, Play.Count("Q"));
+        Assert.Equal(1, Play.Count("Quse"));
         Assert.True(skills.ctrl.anim.GetBool("q"));
         Engine.Press("q");
         Engine.Frame();
-        Assert.Equal(1, Play.Count<Q1>());
+        Assert.Equal(1, Play.Count("Q"));
         Assert.True(skills.skillQ.fillAmount < 0.1f);
         Play.Seconds(1);
         Assert.Equal(1, skills.skillQ.fillAmount);
@@ -23,7 +23,7 @@ public class SkillTests
         Assert.Null(GameObject.Find("Quse"));
 
         // On the monster, the shared hit effect; on anything else, Q's own.
-        Engine.RunUntil(() => Play.Count<Q1>() == 0);
+        Engine.RunUntil(() => Play.Count("Q") == 0);
         Assert.NotNull(GameObject.Find("Qcoll"));
         Assert.Null(GameObject.Find("Qspark"));
         var wall = new GameObject("wall");
@@ -31,10 +31,10 @@ public class SkillTests
         wall.transform.position = new Vector3(3, 0.5f, -2.97f);
         Engine.Press("q");
         Engine.Frame();
-        Engine.RunUntil(() => Play.Count<Q1>() == 0);
+        Engine.RunUntil(() => Play.Count("Q") == 0);
         Assert.NotNull(GameObject.Find("Qspark"));
 
-        Engine.Press("w");
+        Play.Click("player", "WB");
         Engine.RunUntil(() => GameObject.Find("Weffect") != null);
         Assert.Null(GameObject.Find("W"));
         var effect = GameObject.Find("Weffect");
@@ -46,7 +46,7 @@ public class SkillTests
         skills.isDoubleQ = true;
         Engine.Press("q");
         Engine.Frame();
-        Assert.Equal(2, Play.Count<Q1>());
+        Assert.Equal(2, Play.Count("Q"));
 
         var player = skills.gameObject;
         HP.HPf = 1000;
@@ -72,12 +72,12 @@ public class SkillTests
         GameObject.Find("player").GetComponent<skill>().skillQCD = 2;
         Engine.Press("q");
         Play.Seconds(1);
-        Assert.Equal(1, Play.Count<Q1>());
+        Assert.Equal(1, Play.Count("Q"));
         Engine.Press("q");
         Play.Seconds(1.1f);
-        Assert.Equal(1, Play.Count<Q1>());
+        Assert.Equal(1, Play.Count("Q"));
         Engine.Press("q");
         Engine.Frame();
-        Assert.Equal(2, Play.Count<Q1>());
+        Assert.Equal(2, Play.Count("Q"));
     }
 }
