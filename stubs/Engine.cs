@@ -141,7 +141,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
 
-        static bool Running(Behaviour b) => b.enabled && b.gameObject.activeInHierarchy && scene.Contains(b.gameObject) && b.gameObject.components.Contains(b);
+        static bool Running(Behaviour b) => b.enabled && b.gameObject.activeInHierarchy;
 
         static void Each(string method)
         {
