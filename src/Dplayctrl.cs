@@ -19,6 +19,9 @@ public class Dplayctrl : MonoBehaviour{
 	public float V;
 	public bool dojump;
 	public skill skil;
+	private bool keyq;
+	private bool keyw;
+	private bool keye;
 	public void Start () {
 	skil = GetComponent<skill>();
 	mainmat = GetComponentInChildren<Renderer>();
@@ -26,6 +29,14 @@ public class Dplayctrl : MonoBehaviour{
 	oldcolorR = mainmat.material.color.r;
 	oldcolorG = mainmat.material.color.g;
 	oldcolorB = mainmat.material.color.b;
+	}
+	
+	// A key goes down for one frame, and not every frame has a physics step, so Update keeps it for
+	// the next FixedUpdate. While time stands still no step comes and nothing is kept.
+	public void Update () {
+	keyq = keyq || (Input.GetKeyDown(KeyCode.Q) && Time.timeScale > 0);
+	keyw = keyw || (Input.GetKeyDown(KeyCode.W) && Time.timeScale > 0);
+	keye = keye || (Input.GetKeyDown(KeyCode.E) && Time.timeScale > 0);
 	}
 	
 	public void FixedUpdate () {
@@ -50,7 +61,7 @@ public class Dplayctrl : MonoBehaviour{
 		}
 	else
 	{
-	moveDirection -= new Vector3(0.01f,0,0);
+	moveDirection.x = Mathf.MoveTowards(moveDirection.x, 0, 0.01f);
 	}
 	CharacterController controller = GetComponent("CharacterController") as CharacterController;
 			if (controller.isGrounded)
@@ -82,7 +93,7 @@ public class Dplayctrl : MonoBehaviour{
 	
 			// A skill animation plays only when skill.cs has flagged that gauge full. Clearing the
 			// flag here means each refill plays once.
-			if(Input.GetKeyDown(KeyCode.Q) || skil.isqb == bu)
+			if(keyq || skil.isqb == bu)
 				{
 				if(skill.isq == bu)
 					{
@@ -90,7 +101,7 @@ public class Dplayctrl : MonoBehaviour{
 					skill.isq = false;
 					}
 				}
-			if(Input.GetKeyDown(KeyCode.W) || skil.iswb == bu)
+			if(keyw || skil.iswb == bu)
 				{
 				if(skill.isw == bu)
 					{
@@ -99,7 +110,7 @@ public class Dplayctrl : MonoBehaviour{
 					skill.isw = false;
 					}
 				}
-			if(Input.GetKeyDown(KeyCode.E) || skil.iseb == bu)
+			if(keye || skil.iseb == bu)
 				{
 				if(skill.ise == bu)
 					{
@@ -168,8 +179,9 @@ public class Dplayctrl : MonoBehaviour{
 	{
 	anim.SetBool("death",true);
 	}
+	keyq = keyw = keye = false;
 	}
-	public void OnCollisonEnter(Collision aaa)
+	public void OnCollisionEnter(Collision aaa)
 	{
 	print("GG");
 	if(aaa.gameObject.tag == "Collier")

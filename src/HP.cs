@@ -9,6 +9,8 @@ public class HP : MonoBehaviour {
 	static public bool superseed;
 	static public int eatother;
 	static public int otherunabled;
+	// x of the icon slot that the last expired item freed; only icons right of it slide left.
+	static public float freedslot;
 	public float startHP = 10000;
 	// Statics outlive a scene load, so a restart gives the player its health back and an empty icon row.
 	void Start () {

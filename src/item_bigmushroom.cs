@@ -28,10 +28,9 @@ public class item_bigmushroom : MonoBehaviour {
 		// The icon drains from full to empty over Durationtime seconds.
 		icon.fillAmount -= 1.0f / Durationtime * Time.deltaTime;
 		time +=1*Time.deltaTime;	
-			// When an earlier mushroom expires, this icon slides one 65-unit slot left, but not
-			// below x = 285.
+			// When an icon to its left expires, this icon slides one 65-unit slot left.
 			if( HP.otherunabled > 0 && HP.eatother > 0){
-			if(icon.rectTransform.position.x > 285){
+			if(icon.rectTransform.position.x > HP.freedslot){
 			icon.rectTransform.position = new Vector3(icon.rectTransform.position.x -65, icon.rectTransform.position.y, icon.rectTransform.position.z);
 			}
 			HP.otherunabled -= 1;
@@ -53,9 +52,10 @@ public class item_bigmushroom : MonoBehaviour {
 			
 	    BmushIcon.SetActive(false);
 		HP.eatother -= 1;			
+		HP.freedslot = icon.rectTransform.position.x;
 		maintrans.transform.localScale = new Vector3(1.266f,1.266f,1.266f);
-		// Each remaining mushroom is told to shift left one slot; with 2 still active,
-		// otherunabled goes up by 2.
+		// Each remaining mushroom gets one shift, which moves it one slot left if it stands right of
+		// this one; with 2 still active, otherunabled goes up by 2.
 		if(HP.eatother == 1){
 				
 			HP.otherunabled += 1;

@@ -39,9 +39,8 @@ public class item_recover : MonoBehaviour {
             // each live icon consumes one per frame until none remain.
             if(HP.otherunabled>0 && HP.eatother>0)
             {
-                // Icons at or left of x 295 are already in the first slot and only use up the
-                // shift without moving.
-                if(icon.rectTransform.position.x > 295)
+                // Icons left of the freed slot stay where they are and only use up the shift.
+                if(icon.rectTransform.position.x > HP.freedslot)
                 { 
                     icon.rectTransform.position = new Vector3(icon.rectTransform.position.x - 65, icon.rectTransform.position.y, icon.rectTransform.position.z);
                 }
@@ -54,9 +53,10 @@ public class item_recover : MonoBehaviour {
         {
             recoverIcon.SetActive(false);
             HP.eatother -= 1;
+            HP.freedslot = icon.rectTransform.position.x;
             recover = false;
-            // Handing out as many shifts as pickups remain lets every still active icon move one
-            // 65 unit slot left.
+            // Handing out as many shifts as pickups remain lets every still active icon right of
+            // this one move one 65 unit slot left.
             if (HP.eatother == 1)
                 HP.otherunabled+= 1;
             if (HP.eatother == 2)

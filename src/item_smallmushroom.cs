@@ -30,7 +30,7 @@ public class item_smallmushroom : MonoBehaviour {
             // the gap in its slot.
             if (HP.otherunabled > 0 && HP.eatother > 0)
             {
-                if (icon.rectTransform.position.x > 295)
+                if (icon.rectTransform.position.x > HP.freedslot)
                 {
                     icon.rectTransform.position = new Vector3(icon.rectTransform.position.x - 65, icon.rectTransform.position.y, icon.rectTransform.position.z);
                 }
@@ -52,10 +52,11 @@ public class item_smallmushroom : MonoBehaviour {
         {
             SmushIcon.SetActive(false);
             HP.eatother -= 1;
+            HP.freedslot = icon.rectTransform.position.x;
             // Restores the fixed base scale 1.266 rather than undoing the multiplication, so the
             // base must match the player's normal scale.
             maintrans.transform.localScale = new Vector3(1.266f,1.266f,1.266f);
-            // Grants one left shift per remaining pickup so their icons each move down one slot.
+            // Grants one left shift per remaining pickup so the icons right of this one move down one slot.
             if (HP.eatother == 1)
                 HP.otherunabled += 1;
             if (HP.eatother == 2)

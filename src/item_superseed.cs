@@ -40,7 +40,7 @@ public class item_superseed : MonoBehaviour {
             // One pending left shift is taken per frame until HP.otherunabled reaches zero.
             if (HP.otherunabled > 0 && HP.eatother > 0)
             {
-                if (icon.rectTransform.position.x > 295)
+                if (icon.rectTransform.position.x > HP.freedslot)
                 {
                     Debug.Log(icon.rectTransform.position.x);
                     icon.rectTransform.position = new Vector3(icon.rectTransform.position.x - 65, icon.rectTransform.position.y, icon.rectTransform.position.z);
@@ -54,6 +54,7 @@ public class item_superseed : MonoBehaviour {
             superIcon.SetActive(false);
             HP.superseed = false;
             HP.eatother -= 1;
+            HP.freedslot = icon.rectTransform.position.x;
             // Each remaining pickup receives one shift so the row closes the gap left by this
             // icon.
             if (HP.eatother == 1)

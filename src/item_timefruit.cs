@@ -43,7 +43,7 @@ public class item_timefruit : MonoBehaviour {
             // already in the first slot.
             if (HP.otherunabled > 0 && HP.eatother > 0)
             {
-                if (icon.rectTransform.position.x > 295)
+                if (icon.rectTransform.position.x > HP.freedslot)
                 {
                     Debug.Log(icon.rectTransform.position.x);
                     icon.rectTransform.position = new Vector3(icon.rectTransform.position.x - 65, icon.rectTransform.position.y, icon.rectTransform.position.z);
@@ -58,7 +58,8 @@ public class item_timefruit : MonoBehaviour {
             // Clearing the shared flag here also ends it for any other active time pickup.
             TVOC.timeseed = false;
             HP.eatother -= 1;
-            // Hands one left shift to each remaining pickup so their icons move down one slot.
+            HP.freedslot = icon.rectTransform.position.x;
+            // Hands one left shift to each remaining pickup so the icons right of this one move down one slot.
             if (HP.eatother == 1)
                 HP.otherunabled += 1;
             if (HP.eatother == 2)

@@ -31,9 +31,7 @@ public class item_timeseed : MonoBehaviour {
 
             if (HP.otherunabled > 0 && HP.eatother > 0)
             {
-                // The threshold here is 295.5, so an icon at exactly 295.5 stays put while the
-                // other pickups would move it.
-                if (icon.rectTransform.position.x > 295.5f)
+                if (icon.rectTransform.position.x > HP.freedslot)
                 {
                     icon.rectTransform.position = new Vector3(icon.rectTransform.position.x - 65, icon.rectTransform.position.y, icon.rectTransform.position.z);
                 }
@@ -47,7 +45,8 @@ public class item_timeseed : MonoBehaviour {
             TimeIcon.SetActive(false);
             TVOC.timeseed = false;
             HP.eatother -= 1;
-            // One left shift per remaining pickup moves each of their icons down one slot.
+            HP.freedslot = icon.rectTransform.position.x;
+            // One left shift per remaining pickup moves the icons right of this one down one slot.
             if (HP.eatother == 1)
                 HP.otherunabled += 1;
             if (HP.eatother == 2)

@@ -12,8 +12,9 @@ public class jump : MonoBehaviour{
 	public float jumpstrength = 0.3f;
 	public float jumpairdecay = 0.009f;
 	public float jumpDecay = 0.01f;
+	private float startDecay;
 	public void Start () {
-	
+	startDecay = jumpDecay;
 	}
 	
 	/// <summary>
@@ -39,12 +40,13 @@ public class jump : MonoBehaviour{
 				}
 			}
 	}
-	public void OnTriggerEnter(object aaa)
+	public void OnTriggerEnter(Collider aaa)
 	{
 	if(object.Equals(aaa, coll))
 		{
 		Debug.Log("jump");
 		jumpmush.SetBool("jump",true);
+		jumpDecay = startDecay;
 		isjump = true;
 		}
 	}

@@ -12,7 +12,7 @@ public void Start () {
 public void Update () {
 
 }
-public void OnTriggerEnter(object aaa)
+public void OnTriggerEnter(Collider aaa)
 {
 // Damages only when the entering object is coll. The fruit then removes itself, so the damage
 // happens once.

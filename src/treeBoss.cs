@@ -74,13 +74,13 @@ public class treeBoss : MonoBehaviour
     void attack1()
     {
         Instantiate(skill1, skill1pos.position, skill1pos.rotation);
-        hitmain.PlayScheduled(0.5f);
+        hitmain.PlayScheduled(AudioSettings.dspTime + 0.5f);
     }
 
     void attack2()
     {
         Instantiate(skill2, main.transform.position, main.transform.rotation);
-        hitmain.PlayScheduled(0.5f);
+        hitmain.PlayScheduled(AudioSettings.dspTime + 0.5f);
     }
 
     void attack3()

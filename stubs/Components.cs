@@ -79,6 +79,14 @@ namespace UnityEngine
         public void PlayScheduled(double time) => Play();
     }
 
+    /// <summary>
+    /// The audio clock: seconds since the first frame, run on by Engine.Frame whatever Time.timeScale is.
+    /// </summary>
+    public static class AudioSettings
+    {
+        public static double dspTime { get; internal set; }
+    }
+
     public class Animator : Behaviour
     {
         Dictionary<string, bool> bools = new Dictionary<string, bool>();

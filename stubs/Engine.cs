@@ -99,6 +99,7 @@ namespace UnityEngine
         {
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
+            AudioSettings.dspTime += 0.02;
             (down, pressed) = (pressed, down);
             pressed.Clear();
             foreach (var b in Behaviours().Where(b => !b.started))

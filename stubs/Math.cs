@@ -99,6 +99,11 @@ namespace UnityEngine
     {
         public static int FloorToInt(float f) => (int)Math.Floor(f);
 
+        /// <summary>
+        /// current moved toward target by at most maxDelta, without passing it.
+        /// </summary>
+        public static float MoveTowards(float current, float target, float maxDelta) => current + Math.Clamp(target - current, -maxDelta, maxDelta);
+
         internal static float Clamp01(float f) => Math.Clamp(f, 0, 1);
     }
 

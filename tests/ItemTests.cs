@@ -122,5 +122,11 @@ public class ItemTests
         Play.Seconds(1);
         Assert.Equal((300f, 365f), (second.icon.rectTransform.position.x, third.icon.rectTransform.position.x));
         Assert.Equal((2, 0), (HP.eatother, HP.otherunabled));
+
+        // The rightmost expiring frees no slot that another icon stands right of.
+        Item<item_recover>(1);
+        Play.Seconds(1.1f);
+        Assert.Equal((300f, 365f), (second.icon.rectTransform.position.x, third.icon.rectTransform.position.x));
+        Assert.Equal((2, 0), (HP.eatother, HP.otherunabled));
     }
 }

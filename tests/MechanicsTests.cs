@@ -157,6 +157,21 @@ public class MechanicsTests
         bounce.jumpmush = bounce.gameObject.AddComponent<Animator>();
         Engine.RunUntil(() => player.transform.position.y > 0.2f, 5);
         Assert.True(bounce.jumpmush.GetBool("jump"));
+
+        // Jumping onto it bounces the player as high the second time as the first.
+        System.Func<float> jumpOn = () =>
+        {
+            Play.Place(player, 3);
+            Play.Seconds(1);
+            Engine.Hold("Jump", true);
+            Engine.Frame();
+            Engine.Hold("Jump", false);
+            Play.Place(player, 0);
+            var top = 0f;
+            Engine.RunUntil(() => (top = System.Math.Max(top, player.transform.position.y)) > 0 && player.transform.position.y == 0);
+            return top;
+        };
+        Assert.Equal(jumpOn(), jumpOn(), 3);
     }
 
     [Fact]

@@ -12,6 +12,8 @@ public class SkillTests
         Engine.Frame();
         Assert.Equal(1, Play.Count("Q"));
         Assert.Equal(1, Play.Count("Quse"));
+        // The player's Update keeps the key for the next physics step, which plays the animation.
+        Engine.Frame();
         Assert.True(skills.ctrl.anim.GetBool("q"));
         Engine.Press("q");
         Engine.Frame();
