@@ -34,9 +34,12 @@ public class Dplayctrl : MonoBehaviour{
 	// A key goes down for one frame, and not every frame has a physics step, so Update keeps it for
 	// the next FixedUpdate. While time stands still no step comes and nothing is kept.
 	public void Update () {
-	keyq = keyq || (Input.GetKeyDown(KeyCode.Q) && Time.timeScale > 0);
-	keyw = keyw || (Input.GetKeyDown(KeyCode.W) && Time.timeScale > 0);
-	keye = keye || (Input.GetKeyDown(KeyCode.E) && Time.timeScale > 0);
+	if(Time.timeScale > 0)
+	{
+	keyq = keyq || Input.GetKeyDown(KeyCode.Q);
+	keyw = keyw || Input.GetKeyDown(KeyCode.W);
+	keye = keye || Input.GetKeyDown(KeyCode.E);
+	}
 	}
 	
 	public void FixedUpdate () {

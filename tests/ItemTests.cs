@@ -123,7 +123,7 @@ public class ItemTests
         Assert.Equal((300f, 365f), (second.icon.rectTransform.position.x, third.icon.rectTransform.position.x));
         Assert.Equal((2, 0), (HP.eatother, HP.otherunabled));
 
-        // The rightmost expiring frees no slot that another icon stands right of.
+        // When the rightmost expires first, the icons left of it stay where they are.
         Item<item_recover>(1);
         Play.Seconds(1.1f);
         Assert.Equal((300f, 365f), (second.icon.rectTransform.position.x, third.icon.rectTransform.position.x));
