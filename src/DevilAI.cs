@@ -146,9 +146,9 @@ public class DevilAI : MonoBehaviour
     /// <summary>
     /// Only a collision with the CharacterController found in Start deals collisiondamage.
     /// </summary>
-    void OnCollisionEnter(Collision aaa)
+    void OnCollisionEnter(Collision other)
     {
-        if (aaa.collider == main)
+        if (other.collider == main)
         {
             HP.HPf -= collisiondamage;
             Dplayctrl.ishurt = true;

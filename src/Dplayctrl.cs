@@ -184,10 +184,10 @@ public class Dplayctrl : MonoBehaviour{
 	}
 	keyq = keyw = keye = false;
 	}
-	public void OnCollisionEnter(Collision aaa)
+	public void OnCollisionEnter(Collision other)
 	{
 	print("GG");
-	if(aaa.gameObject.tag == "Collier")
+	if(other.gameObject.tag == "Collier")
 		{
 		Debug.Log("coll");
 		collisionon = true;

@@ -22,20 +22,20 @@ public class Q1 : MonoBehaviour
 	/// <summary>
 	/// Tags are checked separately, and each match destroys this object.
 	/// </summary>
-	public virtual void OnCollisionEnter(Collision aaa)
+	public virtual void OnCollisionEnter(Collision other)
 	{
-		if (aaa.gameObject.tag=="Untagged")
+		if (other.gameObject.tag=="Untagged")
 		{
 			Instantiate(coll, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
-		if (aaa.gameObject.tag=="Weffect")
+		if (other.gameObject.tag=="Weffect")
 		{
 			Debug.Log("QHitthingWWWWW");
 			Instantiate(coll, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
-		if (aaa.gameObject.tag=="Monster")
+		if (other.gameObject.tag=="Monster")
 		{
 			Debug.Log("QHitthingMMMMM");
 			// Monsters and bosses get the shared static hit effect instead of coll.
@@ -43,19 +43,19 @@ public class Q1 : MonoBehaviour
 			Destroy(gameObject);
 			
 		}
-		if (aaa.gameObject.tag=="Boss")
+		if (other.gameObject.tag=="Boss")
 		{
 			Debug.Log("QHitthingMMMMM");
 			Instantiate(skill.stQcoll, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
-		if (aaa.gameObject.tag=="floor")
+		if (other.gameObject.tag=="floor")
 		{
 			Debug.Log("QHitthing");
 			Instantiate(coll, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
-		if (aaa.gameObject.tag=="W")
+		if (other.gameObject.tag=="W")
 		{
 			Debug.Log("QHitthing");
 			Instantiate(coll, transform.position, transform.rotation);

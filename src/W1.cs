@@ -17,11 +17,11 @@ public class W1 : MonoBehaviour
 		transform.Translate(Vector3.forward * gospeed * Time.deltaTime);
 	}
 	
-	public virtual void OnCollisionEnter(Collision aaa)
+	public virtual void OnCollisionEnter(Collision other)
 	{
 		// Passes through the Player; hitting anything else spawns the effect and removes the
 		// projectile.
-		if (aaa.gameObject.tag=="Player")
+		if (other.gameObject.tag=="Player")
 		{
 			return ;
 		}

@@ -15,8 +15,8 @@ public class alphatree : MonoBehaviour {
 		
 	}
 	
-	public virtual void  OnTriggerStay ( Collider aaa  ){
-		if (aaa.gameObject.tag == "Player"){
+	public virtual void  OnTriggerStay ( Collider other  ){
+		if (other.gameObject.tag == "Player"){
 			// Only the alpha is changed, so the tree keeps its tint while the player stands inside
 			// the trigger.
 			Color c = tree.renderer.material.color;
@@ -25,8 +25,8 @@ public class alphatree : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  OnTriggerExit ( Collider aaa  ){
-		if (aaa.gameObject.tag == "Player"){
+	public virtual void  OnTriggerExit ( Collider other  ){
+		if (other.gameObject.tag == "Player"){
 			Color c = tree.renderer.material.color;
 			// Alpha goes back to fully opaque once the player leaves.
 			c.a = 1;

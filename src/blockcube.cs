@@ -25,9 +25,9 @@ public class blockcube : MonoBehaviour{
 		Destroy(block);
 		}
 	}
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("Hint");
 		hint.enabled = true;

@@ -12,9 +12,9 @@ public class blockrock : MonoBehaviour{
 	/// <summary>
 	/// Only objects tagged Q break the rock. The shared flag tells blockcube to open the way.
 	/// </summary>
-	public void OnCollisionEnter(Collision aaa)
+	public void OnCollisionEnter(Collision other)
 	{
-	if(aaa.gameObject.tag == "Q")
+	if(other.gameObject.tag == "Q")
 		{
 		Debug.Log("QHitBlockrock");
 		blockcube.rockbreak = true;

@@ -38,9 +38,9 @@ public class breakget : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  OnCollisionEnter ( Collision aaa  ){
+	public virtual void  OnCollisionEnter ( Collision other  ){
 		bool a = true;
-		if(aaa.gameObject.tag == "Q" ){
+		if(other.gameObject.tag == "Q" ){
 			// The collider is disabled first so the same block cannot be scored twice by a later
 			// contact.
 			this.gameObject.collider.enabled = false;
@@ -54,7 +54,7 @@ public class breakget : MonoBehaviour {
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}
-		if(aaa.gameObject.tag == "E"){
+		if(other.gameObject.tag == "E"){
 			Debug.Log("QHitBlockrock");
 			this.gameObject.collider.enabled = false;
 			hit = true;
@@ -66,9 +66,9 @@ public class breakget : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  OnTriggerEnter ( Collider aaa  ){
+	public virtual void  OnTriggerEnter ( Collider other  ){
 		bool a = true;
-		if(aaa.gameObject.tag == "Q"){
+		if(other.gameObject.tag == "Q"){
 			this.gameObject.collider.enabled = false;
 			Debug.Log("QHitBlockrock");
 			hit = true;
@@ -78,7 +78,7 @@ public class breakget : MonoBehaviour {
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}
-		if(aaa.gameObject.tag == "E"){
+		if(other.gameObject.tag == "E"){
 			this.gameObject.collider.enabled = false;
 			Debug.Log("EHitBlockrock");
 			hit = true;

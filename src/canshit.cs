@@ -16,9 +16,9 @@ public class canshit : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= 500;
             Dplayctrl.ishurt = true;

@@ -13,9 +13,9 @@ public class closewall : MonoBehaviour{
 	/// <summary>
 	/// Entering makes the door solid and shows the particle. Nothing here reopens it.
 	/// </summary>
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("close");
 		door.collider.isTrigger = false;

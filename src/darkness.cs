@@ -30,9 +30,9 @@ public class darkness : MonoBehaviour {
 		
 	}
 	
-	public virtual void  OnTriggerEnter ( Collider aaa  ){
+	public virtual void  OnTriggerEnter ( Collider other  ){
 		// Touching this trigger ends the game unless the level goal is already met.
-		if(aaa.tag == "Player" && LV1mission.isgoalall == false){
+		if(other.tag == "Player" && LV1mission.isgoalall == false){
 			Debug.Log("gameover");
 			gameover.enabled = true;
 			menu.SetActive(true);

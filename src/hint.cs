@@ -14,10 +14,10 @@ public class hint : MonoBehaviour{
 	public void Update () {
 	
 	}
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
 	bool a = true;
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("Hint");
 		

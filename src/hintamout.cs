@@ -14,10 +14,10 @@ public class hintamout : MonoBehaviour{
 	public void Update () {
 	
 	}
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
 	bool a = true;
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("Hint");
 			// Remaining kills are old − now + goal. For example, with old 3, goal 5 and now 6, 2

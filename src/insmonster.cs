@@ -49,9 +49,9 @@ public class insmonster : MonoBehaviour{
 				}
 		}
 	}
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 	{
 	trigger = true;
 	}

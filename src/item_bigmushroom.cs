@@ -81,8 +81,8 @@ public class item_bigmushroom : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  OnTriggerEnter ( Collider aaa  ){
-		if(aaa.tag == "Player"){
+	public virtual void  OnTriggerEnter ( Collider other  ){
+		if(other.tag == "Player"){
 		Debug.Log("BiG!");
 		bigger = true;
 		haveEat = true;	

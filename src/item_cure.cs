@@ -20,8 +20,8 @@ public class item_cure : MonoBehaviour {
 		
 	}
 	
-	public virtual void  OnTriggerEnter ( Collider aaa  ){
-		if(aaa.gameObject.tag == "Player"){
+	public virtual void  OnTriggerEnter ( Collider other  ){
+		if(other.gameObject.tag == "Player"){
 		Debug.Log("CureHP");
 		// HP is raised with no upper limit.
 		HP.HPf += Cure;

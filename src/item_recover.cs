@@ -70,10 +70,10 @@ public class item_recover : MonoBehaviour {
         }
     }
 
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
         
-        if (aaa.tag == "Player")
+        if (other.tag == "Player")
         {
             Debug.Log("recover");
             recover = true;

@@ -68,10 +68,10 @@ public class item_smallmushroom : MonoBehaviour {
             Destroy(this.gameObject);
         }
     }
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
 
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             Debug.Log("small!");
             smaller = true;

@@ -71,10 +71,10 @@ public class item_timefruit : MonoBehaviour {
             Destroy(this.gameObject);
         }
     }
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
 
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             Debug.Log("TimeSeed");
             haveEat = true;

@@ -59,10 +59,10 @@ public class item_timeseed : MonoBehaviour {
             Destroy(this.gameObject);
         }
     }
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
 
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             Debug.Log("TimeSeed");
             haveEat = true;

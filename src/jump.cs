@@ -40,9 +40,9 @@ public class jump : MonoBehaviour{
 				}
 			}
 	}
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(object.Equals(aaa, coll))
+	if(object.Equals(other, coll))
 		{
 		Debug.Log("jump");
 		jumpmush.SetBool("jump",true);

@@ -154,9 +154,9 @@ public class monsterAI : MonoBehaviour
         transform.position = dPos;
     }
 
-    void OnCollisionEnter(Collision aaa)
+    void OnCollisionEnter(Collision other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= collisiondamage;
             Dplayctrl.ishurt = true;

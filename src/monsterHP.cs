@@ -100,10 +100,10 @@ public class monsterHP : MonoBehaviour
         }
     }
 
-    void OnCollisionEnter(Collision aaa)
+    void OnCollisionEnter(Collision other)
     {
 
-        if (aaa.gameObject.tag == "Q")
+        if (other.gameObject.tag == "Q")
         {
             Debug.Log("QHit&-HP");
             // Q and W apply their full damage once per collision.
@@ -121,17 +121,17 @@ public class monsterHP : MonoBehaviour
             Destroy(this.gameObject);
         }
 
-        if (aaa.gameObject.tag == "W")
+        if (other.gameObject.tag == "W")
         {
             Debug.Log("WHit&-HP");
             msHP -= skill.scWtotaldamge;
         }
     }
 
-    void OnTriggerStay(Collider aaa)
+    void OnTriggerStay(Collider other)
     {
         // Runs every physics step, so scaling by deltaTime makes scEtotaldamge a per-second rate.
-        if (aaa.gameObject.tag == "E")
+        if (other.gameObject.tag == "E")
             msHP -= skill.scEtotaldamge * Time.deltaTime;
     }
 }

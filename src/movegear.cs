@@ -53,9 +53,9 @@ public void Update () {
 /// <summary>
 /// Flat damage once per entry. ishurt makes Dplayctrl tint the model.
 /// </summary>
-public void OnTriggerEnter(Collider aaa)
+public void OnTriggerEnter(Collider other)
 {
-if(aaa.gameObject.tag == "Player")
+if(other.gameObject.tag == "Player")
 	{
 	HP.HPf = HP.HPf - damge;
 	Dplayctrl.ishurt = true;

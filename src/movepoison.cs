@@ -15,9 +15,9 @@ public void Update () {
 /// <summary>
 /// Damage is per second while inside. At 100, two seconds cost 200 HP.
 /// </summary>
-public void OnTriggerStay(Collider aaa)
+public void OnTriggerStay(Collider other)
 {
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		HP.HPf = HP.HPf - damge * Time.deltaTime;
 		print("poison!!");

@@ -26,9 +26,9 @@ public class mushfog : MonoBehaviour
         }
     }
 
-    void OnTriggerStay(Collider aaa)
+    void OnTriggerStay(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             Dplayctrl.ishurt = true;
             // Damage is per second while the player stays inside, e.g. 200 over 0.5 s costs 100.

@@ -36,9 +36,9 @@ public class mushroomskill : MonoBehaviour
     }
 
 
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= damage;
             Dplayctrl.ishurt = true;

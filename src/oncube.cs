@@ -11,24 +11,24 @@ public void Update () {
 
 }
 
-public void OnTriggerEnter(Collider aaa)
+public void OnTriggerEnter(Collider other)
 {
  Debug.Log("on");
- if(aaa.gameObject.tag == "Player")
+ if(other.gameObject.tag == "Player")
 	{
 	// Parenting the player to the cube makes the platform carry it.
-	aaa.transform.parent = cube.transform;
-	print("將"+aaa.gameObject.name+"階層設為"+transform.name+"子階層");
+	other.transform.parent = cube.transform;
+	print("將"+other.gameObject.name+"階層設為"+transform.name+"子階層");
 	}
 }
-public void OnTriggerExit(Collider aaa)
+public void OnTriggerExit(Collider other)
 {
 Debug.Log("exit");
- if(aaa.gameObject.tag == "Player")
+ if(other.gameObject.tag == "Player")
 	{
 	// On exit the player goes back to the scene root.
-	aaa.transform.parent = null;
-	print("將"+aaa.gameObject.name+"階層設為最上層");
+	other.transform.parent = null;
+	print("將"+other.gameObject.name+"階層設為最上層");
 	}
 }
 }

@@ -28,9 +28,9 @@ public class opendoor : MonoBehaviour{
 	/// <summary>
 	/// The kill count at entry is the baseline. The door opens after goalamount more kills.
 	/// </summary>
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(isstart == false && aaa.gameObject.tag == "Player")
+	if(isstart == false && other.gameObject.tag == "Player")
 	{
 		isstart = true;
 		Debug.Log("start");

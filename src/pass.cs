@@ -19,9 +19,9 @@ public class pass : MonoBehaviour
     /// Any player entry sets the global LV1mission.isgoalall; it stays set, and later entries
     /// change nothing.
     /// </summary>
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             Debug.Log("Hint");
             LV1mission.isgoalall = true;

@@ -15,9 +15,9 @@ public class seed : MonoBehaviour
 	/// <summary>
 	/// Each Player touch adds one seed and destroys it, so it can't count twice.
 	/// </summary>
-	public virtual void OnTriggerEnter(Collider aaa)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (aaa.gameObject.tag=="Player")
+		if (other.gameObject.tag=="Player")
 		{
 			Debug.Log("getseed");
 			LV1mission.nowmission1=LV1mission.nowmission1+1;

@@ -32,9 +32,9 @@ public class startwar : MonoBehaviour{
 	/// Entering makes the door solid. It turns back into a trigger after goalamount more kills.
 	/// isstart is never cleared, so the check repeats every frame.
 	/// </summary>
-	public void OnTriggerEnter(Collider aaa)
+	public void OnTriggerEnter(Collider other)
 	{
-	if(isstart == false && aaa.gameObject.tag == "Player")
+	if(isstart == false && other.gameObject.tag == "Player")
 	{
 		isstart = true;
 		Debug.Log("start");

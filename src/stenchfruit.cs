@@ -12,11 +12,11 @@ public void Start () {
 public void Update () {
 
 }
-public void OnTriggerEnter(Collider aaa)
+public void OnTriggerEnter(Collider other)
 {
 // Damages only when the entering object is coll. The fruit then removes itself, so the damage
 // happens once.
-if(object.Equals(aaa, coll))
+if(object.Equals(other, coll))
 	{
 	eat.Play();
 	Debug.Log("stenchfruit");

@@ -23,9 +23,9 @@ public class trapcloser : MonoBehaviour{
 	/// <summary>
 	/// Reapplied on every physics step while the player stays inside.
 	/// </summary>
-	public void OnTriggerStay(Collider aaa)
+	public void OnTriggerStay(Collider other)
 	{
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		hoodwood.renderer.material.color = entercolor;
 		SmoothFollow.scdistance = closerdistance;
@@ -35,9 +35,9 @@ public class trapcloser : MonoBehaviour{
 	/// <summary>
 	/// Restores the saved camera values and oldcolor.
 	/// </summary>
-	public void OnTriggerExit(Collider aaa)
+	public void OnTriggerExit(Collider other)
 	{
-	if(aaa.gameObject.tag == "Player")
+	if(other.gameObject.tag == "Player")
 		{
 		hoodwood.renderer.material.color = oldcolor;
 		SmoothFollow.scdistance = olddistance;

@@ -14,11 +14,11 @@ public class tree_attackrange : MonoBehaviour
     public virtual void Update()
     {
     }
-    public virtual void OnTriggerEnter(Collider aaa)
+    public virtual void OnTriggerEnter(Collider other)
     {
         // Only objects tagged Player open or close the bar; anything else entering or leaving the
         // range is ignored.
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             attack = true;
             barG.SetActive(true);
@@ -28,9 +28,9 @@ public class tree_attackrange : MonoBehaviour
     /// Leaving hides the bar and clears attack, so both track whether the player is inside the
     /// range.
     /// </summary>
-    public virtual void OnTriggerExit(Collider aaa)
+    public virtual void OnTriggerExit(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             attack = false;
             barG.SetActive(false);

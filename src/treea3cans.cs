@@ -32,10 +32,10 @@ public class treea3cans : MonoBehaviour
         }
     }
 
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
         // Nothing is disabled after a hit, so each new entry by the player deals another 500.
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= 500;
             Dplayctrl.ishurt = true;

@@ -21,9 +21,9 @@ public class treebossattack1 : MonoBehaviour
     /// <summary>
     /// Deals damage on every player entry. This object never destroys itself.
     /// </summary>
-    void OnTriggerEnter(Collider aaa)
+    void OnTriggerEnter(Collider other)
     {
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= damage;
             Dplayctrl.ishurt = true;

@@ -21,11 +21,11 @@ public class treebossattack2 : MonoBehaviour
         if (time >= keeptime) Destroy(this.gameObject);
     }
 
-    void OnTriggerStay(Collider aaa)
+    void OnTriggerStay(Collider other)
     {
         // Costs 10 per physics step while the player stays inside, without deltaTime scaling. With
         // a 0.02 s step that is 500 per second.
-        if (aaa.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             HP.HPf -= 10;
             Dplayctrl.ishurt = true;
