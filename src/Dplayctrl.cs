@@ -43,7 +43,6 @@ public class Dplayctrl : MonoBehaviour{
 	}
 	
 	public void FixedUpdate () {
-	bool bu = true;
 	
 	// Movement and skill input only run while alive and not using E.
 	if(HP.HPf > 0 && skill.usingE == false)
@@ -74,7 +73,7 @@ public class Dplayctrl : MonoBehaviour{
 			// fall.
 			moveDirection = new Vector3(V,0,0);
 			moveDirection *= speed;
-				if (Input.GetButton("Jump") || dojump == bu)
+				if (Input.GetButton("Jump") || dojump == true)
 				{
 				// dojump is one-shot. It is cleared whether or not the jump happens.
 				dojump = false;
@@ -96,26 +95,26 @@ public class Dplayctrl : MonoBehaviour{
 	
 			// A skill animation plays only when skill.cs has flagged that gauge full. Clearing the
 			// flag here means each refill plays once.
-			if(keyq || skil.isqb == bu)
+			if(keyq || skil.isqb == true)
 				{
-				if(skill.isq == bu)
+				if(skill.isq == true)
 					{
 					isq();	
 					skill.isq = false;
 					}
 				}
-			if(keyw || skil.iswb == bu)
+			if(keyw || skil.iswb == true)
 				{
-				if(skill.isw == bu)
+				if(skill.isw == true)
 					{
 					isw();
 					print("isw");
 					skill.isw = false;
 					}
 				}
-			if(keye || skil.iseb == bu)
+			if(keye || skil.iseb == true)
 				{
-				if(skill.ise == bu)
+				if(skill.ise == true)
 					{
 					ise();
 					print("ise");
@@ -124,7 +123,7 @@ public class Dplayctrl : MonoBehaviour{
 				
 				}
 				}
-	if(ishurt == bu)
+	if(ishurt == true)
 		{
 		// Color.Lerp clamps t, so once Time.time passes 1 the tint jumps straight to hurtcolor.
 		mainmat.material.color = Color.Lerp(mainmat.material.color, hurtcolor, Time.time);	
@@ -173,7 +172,7 @@ public class Dplayctrl : MonoBehaviour{
 				}
 		}
 	// While E runs, its animation is forced and the model turns to 180 degrees.
-	if(skill.usingE == bu)
+	if(skill.usingE == true)
 	{
 	ise();
 	gameObject.transform.rotation = Quaternion.Euler(0,180,0);

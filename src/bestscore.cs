@@ -18,7 +18,6 @@ public class bestscore : MonoBehaviour {
 	public GameObject lockM;
 	 public bool dontlock;
 	public virtual void  Start (){
-		bool dm = true;
 		// A level with no saved key reads as 0, so an unplayed level shows score 0 and no stars.
 		score = PlayerPrefs.GetInt("LV" + level +"bestscore");//次一關卡
 		// For level 1 this reads key "LV0bestscore", which is 0 unless saved, so the lock only
@@ -27,7 +26,7 @@ public class bestscore : MonoBehaviour {
 
 		// The lock object is hidden once the previous level has any positive best score or when
 		// dontlock is set.
-		if( lastLVscore >0 || dontlock==dm){
+		if( lastLVscore >0 || dontlock==true){
 		lockM.SetActive(false);}
 		
 		Debug.Log("LV" + level +"bestscore = " + score);

@@ -17,9 +17,8 @@ public class blockcube : MonoBehaviour{
 	}
 	
 	public void Update () {
-	bool a = true;
 		// blockrock sets the flag when Q hits the rock.
-		if(rockbreak == a)
+		if(rockbreak == true)
 		{
 		wood.SetBool("rockbreak",true);
 		Destroy(block);

@@ -21,8 +21,7 @@ public class breakget : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		bool t = true;
-		if(hit == t){
+		if(hit == true){
 		Renderer r = (Renderer)this.gameObject.GetComponentInChildren(typeof (Renderer));
 		// The shader is switched to a transparent one so the falling alpha actually shows.
 		r.material.shader = shader1;
@@ -39,7 +38,6 @@ public class breakget : MonoBehaviour {
 	}
 	
 	public virtual void  OnCollisionEnter ( Collision other  ){
-		bool a = true;
 		if(other.gameObject.tag == "Q" ){
 			// The collider is disabled first so the same block cannot be scored twice by a later
 			// contact.
@@ -50,7 +48,7 @@ public class breakget : MonoBehaviour {
 			// spawn a monster.
 			score.oldscore +=getscore;
 			this.gameObject.audio.Play ();
-			if(insmonster == a){
+			if(insmonster == true){
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}
@@ -60,21 +58,20 @@ public class breakget : MonoBehaviour {
 			hit = true;
 			score.oldscore +=getscore;
 			this.gameObject.audio.Play ();
-			if(insmonster == a){
+			if(insmonster == true){
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider other  ){
-		bool a = true;
 		if(other.gameObject.tag == "Q"){
 			this.gameObject.collider.enabled = false;
 			Debug.Log("QHitBlockrock");
 			hit = true;
 			score.oldscore +=getscore;
 			this.gameObject.audio.Play ();
-			if(insmonster == a){
+			if(insmonster == true){
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}
@@ -84,7 +81,7 @@ public class breakget : MonoBehaviour {
 			hit = true;
 			score.oldscore +=getscore;
 			this.gameObject.audio.Play ();
-			if(insmonster == a){
+			if(insmonster == true){
 				Instantiate(monster,this.gameObject.transform.position,this.gameObject.transform.rotation);
 			}
 		}

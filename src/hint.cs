@@ -16,7 +16,6 @@ public class hint : MonoBehaviour{
 	}
 	public void OnTriggerEnter(Collider other)
 	{
-	bool a = true;
 	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("Hint");
@@ -32,7 +31,7 @@ public class hint : MonoBehaviour{
 				Debug.Log("some");
 				}
 			// Snaps alpha back to full so a faded hint can show again.
-			if(repeat == a)
+			if(repeat == true)
 			{
 			j.CrossFadeAlpha(1,0,false);
 			}

@@ -16,7 +16,6 @@ public class hintamout : MonoBehaviour{
 	}
 	public void OnTriggerEnter(Collider other)
 	{
-	bool a = true;
 	if(other.gameObject.tag == "Player")
 		{
 		Debug.Log("Hint");
@@ -24,7 +23,7 @@ public class hintamout : MonoBehaviour{
 			// are left. No hint shows at 0 or less.
 			if(start.oldamount - start.nowamount + start.goalamount > 0)
 			{
-				if(repeat == a)
+				if(repeat == true)
 				{
 				// Snaps alpha back to full so the fade can run again.
 				hint.CrossFadeAlpha(1,0,false);

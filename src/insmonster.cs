@@ -22,8 +22,7 @@ public class insmonster : MonoBehaviour{
 	/// itself. With 0, it is removed without spawning.
 	/// </summary>
 	public void Update () {
-	bool a = true;
-	if(trigger == a)
+	if(trigger == true)
 		{
 		time1 += Time.deltaTime;
 			if(time1 >= startdelay)

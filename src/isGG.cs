@@ -18,8 +18,7 @@ image.color = new Color(image.color.r, image.color.g, image.color.b, a);
 }
 
 public virtual void  Update (){
-bool s = true;
-if(darkness.isgameover == s){
+if(darkness.isgameover == true){
 
 // It fades in at 0.5 alpha per second once the game is over, so it reaches opaque in about 2 s.
 float a = image.color.a + 0.5f * Time.deltaTime;

@@ -19,9 +19,8 @@ image.color = new Color(image.color.r, image.color.g, image.color.b, a);
 }
 
 public virtual void  Update (){
-bool ab = true;
 
-if(Dplayctrl.ishurt == ab){
+if(Dplayctrl.ishurt == true){
 
 // While hurt, the overlay is held at half alpha.
 float a = 0.5f;

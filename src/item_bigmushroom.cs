@@ -22,8 +22,7 @@ public class item_bigmushroom : MonoBehaviour {
 	}
 	
 	public virtual void  Update (){
-		bool ay = true;
-		if(haveEat == ay){
+		if(haveEat == true){
 		BmushIcon.SetActive(true);
 		// The icon drains from full to empty over Durationtime seconds.
 		icon.fillAmount -= 1.0f / Durationtime * Time.deltaTime;
@@ -35,7 +34,7 @@ public class item_bigmushroom : MonoBehaviour {
 			}
 			HP.otherunabled -= 1;
 			}
-			if(bigger == ay){
+			if(bigger == true){
 			// Each axis grows at bigscale/2 per second until x reaches 1.266 times bigscale.
 			maintrans.transform.localScale = new Vector3(maintrans.transform.localScale.x + bigscale/2 * Time.deltaTime, maintrans.transform.localScale.y, maintrans.transform.localScale.z); //1.266~bigscale
 			maintrans.transform.localScale = new Vector3(maintrans.transform.localScale.x, maintrans.transform.localScale.y + bigscale/2 * Time.deltaTime, maintrans.transform.localScale.z);

@@ -23,8 +23,7 @@ public class jump : MonoBehaviour{
 	/// negative after about 32 steps.
 	/// </summary>
 	public void FixedUpdate () {
-	bool c = true;
-		if(isjump == c)
+		if(isjump == true)
 			{
 				if(jumphigh < highlim)
 				{

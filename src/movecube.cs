@@ -14,10 +14,9 @@ public void Start () {
 /// starting at oldpos it travels range to one side, then range past oldpos to the other.
 /// </summary>
 public void FixedUpdate () {
-		bool a = true;
         if (Vector3.Distance(gameObject.transform.position, oldpos.position) >= range)
 		{
-        if(goright == a)
+        if(goright == true)
 			{
 				goright = false;
 			}
@@ -26,7 +25,7 @@ public void FixedUpdate () {
 				goright = true;
 			} 
 		}
-        if (goright == a)
+        if (goright == true)
 			{
                 // Translate moves along the cube's local axes.
                 transform.Translate(Vector3.right * speed * Time.deltaTime);

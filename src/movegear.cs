@@ -17,14 +17,13 @@ public void Start () {
 /// Spins about the down axis all the time, even when canmove is false.
 /// </summary>
 public void Update () {
-	bool ac = true;
 		transform.Rotate(Vector3.down * RotateSpeed * Time.deltaTime);
-		if(canmove == ac)
+		if(canmove == true)
 		{
         // Same ping-pong about oldpos as movecube, but along world x.
         if (Vector3.Distance(gameObject.transform.position, oldpos.position) >= range)
 		{
-        if(goright == ac)
+        if(goright == true)
 			{
 				goright = false;
 			}
@@ -33,7 +32,7 @@ public void Update () {
 				goright = true;
 			} 
 		}
-        if (goright == ac)
+        if (goright == true)
 			{
 				Vector3 position = transform.position;
 				position.x = transform.position.x + movespeed * Time.deltaTime;

@@ -12,9 +12,8 @@ public class opendoor : MonoBehaviour{
 	dooranim = door.GetComponent<Animator>();
 	}
 	public void Update () {
-	bool a = true;
 		// Re-entering after the door opens starts a new count. Nothing here closes the door.
-		if(isstart == a)
+		if(isstart == true)
 		{
 		nowamount = LV1mission.nowmission2;
 			if(nowamount >= oldamount + goalamount)

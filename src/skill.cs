@@ -71,7 +71,6 @@ public class skill : MonoBehaviour{
 	public bool iswb;
 	public bool iseb;
 	public void FixedUpdate () {
-	bool c = true;
 	CharacterController controller = GetComponent("CharacterController") as CharacterController;
 			// haveJ keeps jumpUP from being set again until the controller is grounded.
 			if (controller.isGrounded)
@@ -82,7 +81,7 @@ public class skill : MonoBehaviour{
 			}
 			if(!haveJ)
 				{
-				if(Input.GetButton("Jump") || ctrl.dojump == c)
+				if(Input.GetButton("Jump") || ctrl.dojump == true)
 					{
 					BNS.SetBool("jumpUP",true);
 					haveJ = true;
@@ -94,8 +93,7 @@ public class skill : MonoBehaviour{
 				}
 	}
 	public void Update () {
-	bool a = true;
-	if(skill.usingE == a)
+	if(skill.usingE == true)
 	{
 	BNS.SetBool("E",true);
 	}
@@ -112,14 +110,14 @@ public class skill : MonoBehaviour{
 			BNS.SetBool("E",false);
 			// isqb comes from the on-screen button. It is cleared even when Q is on cooldown, so a
 			// tap during cooldown is dropped, not queued.
-			if (Input.GetKeyDown(KeyCode.Q) || isqb == a)
+			if (Input.GetKeyDown(KeyCode.Q) || isqb == true)
 				{
 				if(skillQhaveused == false)
 					{
 					Qaudio.Play();
 					Instantiate(Q,mainpos,maintarget.transform.rotation);
 					Instantiate(Quse,mainpos,maintarget.transform.rotation);
-					if(isDoubleQ == a)
+					if(isDoubleQ == true)
 						{
 						Instantiate(Q,doubleQPos.position,doubleQPos.rotation);
 						Instantiate(Quse,doubleQPos.position,doubleQPos.rotation);
@@ -130,7 +128,7 @@ public class skill : MonoBehaviour{
 					}
 			isqb = false;
 				}
-			if (Input.GetKeyDown(KeyCode.W) || iswb == a)
+			if (Input.GetKeyDown(KeyCode.W) || iswb == true)
 			{
 				if(skillWhaveused == false)
 				{
@@ -142,7 +140,7 @@ public class skill : MonoBehaviour{
 				}
 			iswb = false;
 			}
-			if (Input.GetKeyDown(KeyCode.E) || iseb == a)
+			if (Input.GetKeyDown(KeyCode.E) || iseb == true)
 			{
 				if(skillEhaveused == false)
 				{

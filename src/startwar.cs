@@ -16,8 +16,7 @@ public class startwar : MonoBehaviour{
 	}
 	
 	public void Update () {
-	bool a = true;
-		if(isstart == a)
+		if(isstart == true)
 		{
 		nowamount = LV1mission.nowmission2;
 			if(nowamount >= oldamount + goalamount)
