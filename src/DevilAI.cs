@@ -137,9 +137,8 @@ public class DevilAI : MonoBehaviour
    void FixedUpdate()
    {
         if (transform.position.z == -2.97f) return;
-        var x = -2.97f;
         var dPos = transform.position;
-        dPos.z = x;
+        dPos.z = -2.97f;
         transform.position = dPos;
     }
     

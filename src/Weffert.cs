@@ -26,10 +26,9 @@ public class Weffert : MonoBehaviour
 		// Grows 50 per second up to at least 25 tall.
 		if (!(gameObject.transform.localScale.y >= 25))
 		{
-			float a = gameObject.transform.localScale.y + 50 * Time.deltaTime;
-			Vector3 vector3 = gameObject.transform.localScale;
-			vector3.y = a;
-			gameObject.transform.localScale = vector3;
+			Vector3 scale = gameObject.transform.localScale;
+			scale.y = gameObject.transform.localScale.y + 50 * Time.deltaTime;
+			gameObject.transform.localScale = scale;
 		}
 		if (!(this.time < this.durationTime))
 		{
@@ -39,13 +38,11 @@ public class Weffert : MonoBehaviour
 			// Drops 10 per frame, not per second, so the fade takes about 26 frames at any frame
 			// rate.
 			alpha = alpha - 10;
-			float g = alpha / 255;
 			Color color = render1.material.color;
-			color.a = g;
+			color.a = alpha / 255;
 			render1.material.color = color;
-			float a0 = alpha / 255;
 			Color color2 = render2.material.color;
-			color2.a = a0;
+			color2.a = alpha / 255;
 			render2.material.color = color2;
 			if (!(render1.material.color.a > 0))
 			{

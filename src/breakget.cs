@@ -28,8 +28,7 @@ public class breakget : MonoBehaviour {
 		// At 10 per frame the block fades from 255 to 0 in about 26 frames, so the fade speed
 		// depends on frame rate.
 		alpha -= 10; //alpha : 255~
-		float a = alpha / 255;
-		r.material.color = new Color(r.material.color.r, r.material.color.g, r.material.color.b, a);
+		r.material.color = new Color(r.material.color.r, r.material.color.g, r.material.color.b, alpha / 255);
 		// The object is destroyed once alpha reaches zero or below.
 		if(r.material.color.a <= 0){
 			Destroy(this.gameObject);

@@ -10,9 +10,8 @@ public Image image;
 
 public virtual void  Start (){
 image =  (Image)this.gameObject.GetComponent(typeof (Image));
-float a = 0;
 // The overlay starts fully transparent.
-image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
 
 
 }
@@ -21,8 +20,7 @@ public virtual void  Update (){
 if(darkness.isgameover == true){
 
 // It fades in at 0.5 alpha per second once the game is over, so it reaches opaque in about 2 s.
-float a = image.color.a + 0.5f * Time.deltaTime;
-image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+image.color = new Color(image.color.r, image.color.g, image.color.b, image.color.a + 0.5f * Time.deltaTime);
 
 
 

@@ -12,8 +12,7 @@ public Image image;
 
 public virtual void  Start (){
 image =  (Image)this.gameObject.GetComponent(typeof (Image));
-float a = 0;
-image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
 
 
 }
@@ -23,8 +22,7 @@ public virtual void  Update (){
 if(Dplayctrl.ishurt == true){
 
 // While hurt, the overlay is held at half alpha.
-float a = 0.5f;
-image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+image.color = new Color(image.color.r, image.color.g, image.color.b, 0.5f);
 
 
 
@@ -32,8 +30,7 @@ image.color = new Color(image.color.r, image.color.g, image.color.b, a);
 if(Dplayctrl.ishurt == false){
 
 // After the hurt state ends it fades out at 0.2 per second, from 0.5 to 0 in about 2.5 s.
-float a = image.color.a - 0.2f * Time.deltaTime;
-image.color = new Color(image.color.r, image.color.g, image.color.b, a);
+image.color = new Color(image.color.r, image.color.g, image.color.b, image.color.a - 0.2f * Time.deltaTime);
 
 
 

@@ -88,13 +88,11 @@ public class monsterHP : MonoBehaviour
             // Alpha drops by 10 per frame, not per second. Starting from 255, it goes below zero
             // on the 26th frame and the object is destroyed.
             alpha -= 10;
-            var alp = alpha / 255;
             var col = render.material.color;
-            col.a = alp;
+            col.a = alpha / 255;
             render.material.color = col;
-            var quat = this.gameObject.transform.localRotation.x + 10 * Time.deltaTime;
             var rot = this.gameObject.transform.localRotation;
-            rot.x = quat;
+            rot.x = this.gameObject.transform.localRotation.x + 10 * Time.deltaTime;
             this.gameObject.transform.localRotation = rot;
             if (render.material.color.a <= 0) Destroy(this.gameObject);
         }

@@ -27,9 +27,8 @@ public class mushroomskill : MonoBehaviour
             Renderer render;
             render = this.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
             alpha -= 10;
-            var alp = alpha / 255;
             var col = render.material.color;
-            col.a = alp;
+            col.a = alpha / 255;
             render.material.color = col;
             if (render.material.color.a <= 0) Destroy(this.gameObject);
         }

@@ -54,9 +54,8 @@ public class pausemenu : MonoBehaviour
 		if (iswhite == true)
 		{
 			black.enabled=true;
-			float alpha = black.color.a - blackspeed*Time.deltaTime;
 			Color color = black.color;
-			color.a = alpha;
+			color.a = black.color.a - blackspeed*Time.deltaTime;
 			black.color = color;
 			// Alpha is clamped to 0 and the image disabled so the fade stops and no longer blocks
 			// input.
@@ -75,10 +74,9 @@ public class pausemenu : MonoBehaviour
 			// alpha.
 			iswhite=false;
 			black.enabled=true;
-			float alpha0 = black.color.a + blackspeed*Time.deltaTime;
-			Color color4 = black.color;
-			color4.a = alpha0;
-			black.color = color4;
+			Color color = black.color;
+			color.a = black.color.a + blackspeed*Time.deltaTime;
+			black.color = color;
 			// The scene loads once alpha reaches 1; timeScale must be nonzero or deltaTime stays 0
 			// and this never happens.
 			if (!(black.color.a < 1))

@@ -84,66 +84,54 @@ public class score : MonoBehaviour
 			// runs each frame.
 			if (this.h >= this.reach3star)
 			{
-				float g = this.star1.color.a + 1 * Time.deltaTime;
-				Color color = this.star1.color;
-				color.a = g;
-				this.star1.color = color;
-				float a = this.star2.color.a + 1 * Time.deltaTime;
+				Color color1 = this.star1.color;
+				color1.a = this.star1.color.a + 1 * Time.deltaTime;
+				this.star1.color = color1;
 				Color color2 = this.star2.color;
-				color2.a = a;
+				color2.a = this.star2.color.a + 1 * Time.deltaTime;
 				this.star2.color = color2;
-				float a0 = this.star3.color.a + 1 * Time.deltaTime;
-				Color color4 = this.star3.color;
-				color4.a = a0;
-				this.star3.color = color4;
+				Color color3 = this.star3.color;
+				color3.a = this.star3.color.a + 1 * Time.deltaTime;
+				this.star3.color = color3;
 				Debug.Log("star3");
 			}
 			if (this.h >= this.reach2star && this.h < this.reach3star)
 			{
-				float a1 = this.star1.color.a + 1 * Time.deltaTime;
-				Color color6 = this.star1.color;
-				color6.a = a1;
-				this.star1.color = color6;
-				float a2 = this.star2.color.a + 1 * Time.deltaTime;
-				Color color8 = this.star2.color;
-				color8.a = a2;
-				this.star2.color = color8;
-				float a3 = 0;
-				Color color10 = this.star3.color;
-				color10.a = a3;
-				this.star3.color = color10;
+				Color color1 = this.star1.color;
+				color1.a = this.star1.color.a + 1 * Time.deltaTime;
+				this.star1.color = color1;
+				Color color2 = this.star2.color;
+				color2.a = this.star2.color.a + 1 * Time.deltaTime;
+				this.star2.color = color2;
+				Color color3 = this.star3.color;
+				color3.a = 0;
+				this.star3.color = color3;
 				Debug.Log("star2");
 			}
 			if (this.h >= this.reach1star && this.h < this.reach2star)
 			{
-				float a4 = this.star1.color.a + 1 * Time.deltaTime;
-				Color color12 = this.star1.color;
-				color12.a = a4;
-				this.star1.color = color12;
-				float a5 = 0;
-				Color color14 = this.star2.color;
-				color14.a = a5;
-				this.star2.color = color14;
-				float a6 = 0;
-				Color color16 = this.star3.color;
-				color16.a = a6;
-				this.star3.color = color16;
+				Color color1 = this.star1.color;
+				color1.a = this.star1.color.a + 1 * Time.deltaTime;
+				this.star1.color = color1;
+				Color color2 = this.star2.color;
+				color2.a = 0;
+				this.star2.color = color2;
+				Color color3 = this.star3.color;
+				color3.a = 0;
+				this.star3.color = color3;
 				Debug.Log("star1");
 			}
 			if (this.h < this.reach1star)
 			{
-				float a7 = 0;
-				Color color18 = this.star1.color;
-				color18.a = a7;
-				this.star1.color = color18;
-				float a8 = 0;
-				Color color20 = this.star2.color;
-				color20.a = a8;
-				this.star2.color = color20;
-				float a9 = 0;
-				Color color22 = this.star3.color;
-				color22.a = a9;
-				this.star3.color = color22;
+				Color color1 = this.star1.color;
+				color1.a = 0;
+				this.star1.color = color1;
+				Color color2 = this.star2.color;
+				color2.a = 0;
+				this.star2.color = color2;
+				Color color3 = this.star3.color;
+				color3.a = 0;
+				this.star3.color = color3;
 				Debug.Log("star0");
 			}
 			fastpath.SetActive(false);

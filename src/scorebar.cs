@@ -33,24 +33,21 @@ public class scorebar : MonoBehaviour
 		}
 		if (!(score.oldscore < 1000))
 		{
-			float a = 1;
-			Color color = this.star1.color;
-			color.a = a;
-			this.star1.color = color;
+			Color color1 = this.star1.color;
+			color1.a = 1;
+			this.star1.color = color1;
 		}
 		if (!(score.oldscore < 2000))
 		{
-			float a0 = 1;
 			Color color2 = this.star2.color;
-			color2.a = a0;
+			color2.a = 1;
 			this.star2.color = color2;
 		}
 		if (!(score.oldscore < 3000))
 		{
-			float a1 = 1;
-			Color color4 = this.star3.color;
-			color4.a = a1;
-			this.star3.color = color4;
+			Color color3 = this.star3.color;
+			color3.a = 1;
+			this.star3.color = color3;
 		}
 	}
 }

@@ -51,9 +51,8 @@ public class selectmap : MonoBehaviour {
         if (enter == true)
         {
             turn.enabled = true;
-            float alpha = turn.color.a -blackspeed* Time.deltaTime;
             Color color = turn.color;
-            color.a = alpha;
+            color.a = turn.color.a -blackspeed* Time.deltaTime;
             turn.color = color;
             if (!(turn.color.a > 0))
             {
@@ -68,10 +67,9 @@ public class selectmap : MonoBehaviour {
         if (isstart == true)
         {
             turn.enabled = true;
-            float alpha0 = turn.color.a + blackspeed*Time.deltaTime;
-            Color color4 = turn.color;
-            color4.a = alpha0;
-            turn.color = color4;
+            Color color = turn.color;
+            color.a = turn.color.a + blackspeed*Time.deltaTime;
+            turn.color = color;
             if (!(turn.color.a < 1))
             {
                 // startlevel stays 0 unless a start method set it first.
@@ -83,10 +81,9 @@ public class selectmap : MonoBehaviour {
         if (isback == true)
         {
             turn.enabled = true;
-            float alpha0 = turn.color.a + blackspeed * Time.deltaTime;
-            Color color4 = turn.color;
-            color4.a = alpha0;
-            turn.color = color4;
+            Color color = turn.color;
+            color.a = turn.color.a + blackspeed * Time.deltaTime;
+            turn.color = color;
             if (!(turn.color.a < 1))
             {
                 Application.LoadLevel(0);

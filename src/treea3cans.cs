@@ -24,9 +24,8 @@ public class treea3cans : MonoBehaviour
             render = this.gameObject.GetComponentInChildren(typeof(Renderer)) as Renderer;
             render.material.shader = shader1;
             alpha -= 10;
-            var alp = alpha / 255;
             var col = render.material.color;
-            col.a = alp;
+            col.a = alpha / 255;
             render.material.color = col;
             if (render.material.color.a <= 0) Destroy(this.gameObject);
         }
