@@ -32,7 +32,7 @@ public class specialTimer : MonoBehaviour
             // negative.
             timescore = basescore-(second + minute * 60 + hour * 3600)*plusMultiply;
         }
-        timer.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)hour, " : "), (object)minute), " : "), (object)second);
+        timer.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(hour, " : "), minute), " : "), second);
         // The display is refreshed before this carry, so a newly reached second shows on the next
         // frame. Resetting time to zero drops any fraction over one second.
         if (!(time < 1))
@@ -56,7 +56,7 @@ public class specialTimer : MonoBehaviour
     {
         // Uses the counters directly rather than timescore, adding score.h as a bonus.
         Debug.Log(basescore-(second + minute * 60 + hour * 3600) * plusMultiply + score.h);
-        getscoretext.text = RuntimeServices.op_Addition((object)(basescore-(second + minute * 60 + hour * 3600) * plusMultiply + score.h), string.Empty);
+        getscoretext.text = RuntimeServices.op_Addition(basescore-(second + minute * 60 + hour * 3600) * plusMultiply + score.h, string.Empty);
     }
     
     public virtual void Main()

@@ -13,6 +13,6 @@ public class dustparticle : MonoBehaviour {
 	
 	public virtual void  Update (){
 	// The dust emission rate follows the current TVOC reading one for one.
-	Particle1.emissionRate = (float)TVOC.shownowTVOC;
+	Particle1.emissionRate = TVOC.shownowTVOC;
 	}
 }
