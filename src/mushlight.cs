@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class mushlight : MonoBehaviour
 {
-    Light f;
+    Light lamp;
     public float growspeed = 0.3f;
     bool isweak;
     public float intensitymax = 1;
@@ -11,7 +11,7 @@ public class mushlight : MonoBehaviour
 
     void Start()
     {
-        f = GetComponentInChildren(typeof(Light)) as Light;
+        lamp = GetComponentInChildren(typeof(Light)) as Light;
         // Overwrites the inspector's growspeed with a random value between intensitymin and
         // intensitymax.
         growspeed = Random.Range(intensitymin, intensitymax);
@@ -19,12 +19,12 @@ public class mushlight : MonoBehaviour
 
     void Update()
     {
-        if (!isweak) f.intensity += growspeed * Time.deltaTime;
+        if (!isweak) lamp.intensity += growspeed * Time.deltaTime;
         // Flips direction at each bound, so intensity swings back and forth between intensitymin
         // and intensitymax.
-        if (f.intensity >= intensitymax) isweak = true;
-        if (f.intensity <= intensitymin) isweak = false;
+        if (lamp.intensity >= intensitymax) isweak = true;
+        if (lamp.intensity <= intensitymin) isweak = false;
 
-        if (isweak == true) f.intensity -= growspeed * Time.deltaTime;
+        if (isweak == true) lamp.intensity -= growspeed * Time.deltaTime;
     }
 }

@@ -3,18 +3,18 @@ using UnityEngine.UI;
 using UnityEngine;
 [System.Serializable]
 public class slider : MonoBehaviour{
-	private Slider i;
+	private Slider bar;
 	public AudioSource music;
 	private float value1;
 	public void Start () {
-	i =GetComponent<Slider>();
+	bar =GetComponent<Slider>();
 	}
 	
 	/// <summary>
 	/// Copies the slider to the volume every frame. AudioSource clamps volume to 0..1.
 	/// </summary>
 	public void Update () {
-	value1 = i.value;
+	value1 = bar.value;
 	music.volume = value1;
 	print(music.volume);
 	}
